@@ -105,7 +105,10 @@ public class UserData : MonoBehaviour
 		
 		// Snaps down when coins drop, so losses show at once.
 		if(fluxCoins > coins)
+		{
 			fluxCoins = coins;
+			coinText.text = fluxCoins.ToString("n2");
+		}
 		
 		if(fluxCoins == coins)
 			if(GetComponent<AudioSource>().loop)
