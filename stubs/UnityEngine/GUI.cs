@@ -45,11 +45,11 @@ namespace UnityEngine
 			Console.WriteLine(FormattableString.Invariant($"{kind} ({origin.x + r.x}, {origin.y + r.y}, {r.width}, {r.height}) {text}"));
 	}
 
-	public enum EventType { MouseUp, MouseMove, Repaint }
+	public enum EventType { Repaint, MouseUp, MouseMove }
 
 	public class Event
 	{
-		public static Event current = new Event { type = EventType.Repaint };
+		public static Event current = new Event();
 		public EventType type;
 		public Vector2 mousePosition;
 	}
