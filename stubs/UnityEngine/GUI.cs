@@ -27,8 +27,9 @@ namespace UnityEngine
 		public static void BeginGroup(Rect position, string text, string style)
 		{
 			Draw("Group", position, text);
-			Move(new Vector2(position.x, position.y), 1);
-			groups.Push(new Vector2(position.x, position.y));
+			var corner = new Vector2(position.x, position.y);
+			Move(corner, 1);
+			groups.Push(corner);
 		}
 
 		public static void EndGroup() => Move(groups.Pop(), -1);

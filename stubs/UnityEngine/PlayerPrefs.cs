@@ -17,8 +17,8 @@ namespace UnityEngine
 
 		public static bool HasKey(string key) => Read().ContainsKey(key);
 		public static string GetString(string key) => Read().GetValueOrDefault(key, "");
-		public static int GetInt(string key) => HasKey(key) ? int.Parse(GetString(key), CultureInfo.InvariantCulture) : 0;
-		public static float GetFloat(string key) => HasKey(key) ? float.Parse(GetString(key), CultureInfo.InvariantCulture) : 0f;
+		public static int GetInt(string key) => Read().TryGetValue(key, out var value) ? int.Parse(value, CultureInfo.InvariantCulture) : 0;
+		public static float GetFloat(string key) => Read().TryGetValue(key, out var value) ? float.Parse(value, CultureInfo.InvariantCulture) : 0f;
 		public static void SetInt(string key, int value) => SetString(key, value.ToString(CultureInfo.InvariantCulture));
 		public static void SetFloat(string key, float value) => SetString(key, value.ToString(CultureInfo.InvariantCulture));
 
