@@ -162,32 +162,33 @@ public class Lobby : MonoBehaviour {
 	  }
 		
 		
-	    // Coins are granted right after Show is called, without waiting for the ad to finish.
+	    // Coins are granted only when the ad service reports the ad watched to the end.
 	    if(GUI.Button(new Rect(400, Screen.height - 200, 350, 175), "<size=50>Pray for Coins</size>") )
 		{
-			Advertisement.Show();
-			if(GameObject.Find("UserData(Clone)"))
+			Advertisement.Show(null, new ShowOptions { resultCallback = result => {
+			if(result == ShowResult.Finished && GameObject.Find("UserData(Clone)"))
 			{
 		   	  userData.GetComponent<UserData>().AddCoins(collectionAmount, false, 0);
 			 Debug.Log("Players get coins");
 			}
+			} });
 		}
 		
   	#endregion	
 	
 	}
 	/// <summary>
-	/// Countdown text assuming a two-hour wait. Example: 0h 15m 20s elapsed gives "01 : 44 : 39".
+	/// Countdown text for the wait of hoursBetweenCollection. Example: with two hours, 0h 15m 20s elapsed gives "01 : 44 : 39".
 	/// </summary>
 	public String GetTimeStamp(TimeSpan timeDeduction)
 	{
 		
 		 int seconds = 59 - timeDeduction.Seconds;
 		 int minutes = 59 - timeDeduction.Minutes;
-		 int hour    = 01 - timeDeduction.Hours;
+		 int hour    = hoursBetweenCollection - 1 - (int)timeDeduction.TotalHours;
 		
-		// The hour always gets one leading zero, which fits only a single-digit hour.
-		String timeStamp = "0" + hour;
+		// The hour gets at least two digits.
+		String timeStamp = hour.ToString("00");
 		
 		if(minutes < 10)
 		   timeStamp += " : 0" + minutes;

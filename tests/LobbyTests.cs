@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 public class LobbyTests : Scene
@@ -73,6 +74,7 @@ public class LobbyTests : Scene
 	public void CountdownShowsWhatIsLeftOfTwoHoursWithTwoDigitMinutesAndSeconds()
 	{
 		var lobby = new GameObject("Lobby").AddComponent<Lobby>();
+		lobby.hoursBetweenCollection = 2;
 		Assert.Equal("01 : 44 : 39", lobby.GetTimeStamp(new TimeSpan(0, 15, 20)));
 		Assert.Equal("00 : 09 : 04", lobby.GetTimeStamp(new TimeSpan(1, 50, 55)));
 	}
@@ -97,10 +99,15 @@ public class LobbyTests : Scene
 	}
 
 	[Fact]
-	public void PrayForCoinsShowsAnAdvertisementAndAddsTheAmount()
+	public void PrayForCoinsAddsTheAmountOnlyForAnAdvertisementWatchedToTheEnd()
 	{
 		var lobby = Started();
+		Advertisement.showResult = ShowResult.Skipped;
 		Assert.Contains("Advertisement.Show", Frame(lobby, EventType.MouseUp, 500f, 700f));
+		Assert.Equal(1000f, Coins(lobby));
+
+		Advertisement.showResult = ShowResult.Finished;
+		Frame(lobby, EventType.MouseUp, 500f, 700f);
 		Assert.Equal(1500f, Coins(lobby));
 	}
 }
