@@ -1,11 +1,12 @@
 using System.Globalization;
 using System.IO;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test starts from no PlayerPrefs file and an empty scene, and sets a UserData prefab up as the Inspector does.</summary>
+/// <summary>Each test starts from no PlayerPrefs file, an empty scene and ads that fail, and sets a UserData prefab up as the Inspector does.</summary>
 public abstract class Scene
 {
 	protected readonly GameObject prefab = new GameObject("UserData");
@@ -15,6 +16,7 @@ public abstract class Scene
 	{
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		File.Delete("PlayerPrefs.txt");
+		Advertisement.showResult = ShowResult.Failed;
 		for (var old = GameObject.Find("UserData(Clone)"); old; old = GameObject.Find("UserData(Clone)"))
 			Object.DestroyImmediate(old);
 		System.Console.SetOut(console);
