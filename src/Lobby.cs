@@ -50,8 +50,7 @@ public class Lobby : MonoBehaviour {
 	  if(lastCollection == 0)
 	  {
 		// A default DateTime is year 1, so the first collection is available at once.
-		System.DateTime collectTime = new System.DateTime();
-	    lastCollection = collectTime.ToBinary();
+	    lastCollection = new System.DateTime().ToBinary();
 		PlayerPrefs.SetString("LastCollection", lastCollection.ToString());
 	  }
 	
@@ -86,9 +85,9 @@ public class Lobby : MonoBehaviour {
 		if(userData)
 		{
 		  // Compared against DateTime.Now, so the wait follows the device clock.
-		  TimeSpan differenceOne = DateTime.Now - lastCollectionDT;
+		  TimeSpan timeSinceCollection = DateTime.Now - lastCollectionDT;
 		
-		  if(differenceOne.TotalHours >= hoursBetweenCollection)
+		  if(timeSinceCollection.TotalHours >= hoursBetweenCollection)
 		  {
 			GUI.color = Color.white;
 
@@ -110,7 +109,7 @@ public class Lobby : MonoBehaviour {
 
 			// A disabled-looking button that only shows the countdown; its click result is
 			// ignored.
-			GUI.Button(new Rect(10, Screen.height - 100, 150, 75), GetTimeStamp(differenceOne) );  
+			GUI.Button(new Rect(10, Screen.height - 100, 150, 75), GetTimeStamp(timeSinceCollection) );  
 
 		  }
 	    }
