@@ -64,11 +64,11 @@ public class UserData : MonoBehaviour
 	  // The shown coin count starts equal to the real one, so nothing counts up on load.
 	  fluxCoins = coins;
 
-	  float expDifferenceOne = experience - lastLevelExperience;
-	  float expDifferenceTwo = experienceToLevel - lastLevelExperience;
+	  float expIntoLevel = experience - lastLevelExperience;
+	  float expForLevel = experienceToLevel - lastLevelExperience;
 	
 	  // 148.5 is the bar's full x scale. Example: 250 of 1000 experience gives 0.25*148.5 ≈ 37.1.
-	  float expAmount = expDifferenceOne/expDifferenceTwo * 148.5f;	
+	  float expAmount = expIntoLevel/expForLevel * 148.5f;	
 
 	  expBar.transform.localScale = new Vector3(expAmount, 0.951f, 1f);
 
@@ -155,10 +155,10 @@ public class UserData : MonoBehaviour
 	  
 	  UpdateUserInfo();
 	  
-	  float expDifferenceOne = experience - lastLevelExperience;
-	  float expDifferenceTwo = experienceToLevel - lastLevelExperience;
+	  float expIntoLevel = experience - lastLevelExperience;
+	  float expForLevel = experienceToLevel - lastLevelExperience;
 	
-	  float expAmount = expDifferenceOne/expDifferenceTwo * 148.5f;	
+	  float expAmount = expIntoLevel/expForLevel * 148.5f;	
 
 	  expBar.transform.localScale = new Vector3(expAmount, 0.951f, 1f);
 	}
